@@ -1,5 +1,6 @@
 namespace BlocktextSupporterWord
 {
+    using BlocktextSupporter;
     using EvroMex;
     using System;
     using System.Collections.Generic;
@@ -122,6 +123,32 @@ namespace BlocktextSupporterWord
             return Globals.ThisAddIn.Application.ActiveDocument;
         }
 
+        /// <summary>
+        /// Inserts the clicked snippet's RTF text into the active document at the cursor.
+        /// </summary>
+        private void Blocktext_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            Microsoft.Office.Interop.Word.Document doc = GetCurrentDoc();
+            BlocktextInfo info = BlocktextSuchen(configNodes.data.BlocktextTreeViewNodes, ((Microsoft.Office.Tools.Ribbon.RibbonButton)sender).Name);
+            if (doc == null || info == null || info.textDatei.Length == 0)
+                return;
+
+            string file = Path.Combine(dir_rtftexte, info.textDatei);
+            if (File.Exists(file))
+                this._application.Selection.InsertFile(file);
+        }
+
+        private BlocktextInfo BlocktextSuchen(List<BlocktextNode> nodes, string buttonName)
+        {
+            foreach (BlocktextNode node in nodes)
+            {
+                BlocktextInfo info = "btn_" + node.BlocktextInfo.GUID.ToString() == buttonName ? node.BlocktextInfo : BlocktextSuchen(node.node, buttonName);
+                if (info != null)
+                    return info;
+            }
+            return null;
+        }
+
         private void menuBlocktext_ItemsLoading(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
         }
@@ -137,7 +164,7 @@ namespace BlocktextSupporterWord
         private void BlocktexteZeigen()
         {
             if (lizenz == null) Lizenzpruefung();
-            FormBlocktexte formMain = new FormBlocktexte(!lizenz.Lizenzinformationen.Lizenzistgueltig);
+            FormBlocktexte formMain = new FormBlocktexte(!lizenz.Lizenzinformationen.LizenzIstGueltig);
             formMain.ShowDialog();
             if (formMain.dataSaved)
             {
@@ -235,5 +262,7 @@ namespace BlocktextSupporterWord
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab TabHome;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonMenu menuBlocktext;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonBlocktextEdit;
     }
 }

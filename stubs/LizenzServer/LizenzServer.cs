@@ -1,0 +1,42 @@
+// Stand-in for the licence server, which can't be had here. It listens at the address that the
+// setting "LizenzServer" names (App.config) and refuses every licence it is asked about.
+using System;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Threading;
+
+public static class LizenzServer
+{
+    public static void Main()
+    {
+        Starten(ConfigurationManager.AppSettings["LizenzServer"]);
+        Console.WriteLine("Lizenz-Server (Stand-in) hört auf " + ConfigurationManager.AppSettings["LizenzServer"]);
+        Thread.Sleep(Timeout.Infinite);
+    }
+
+    /// <summary> Answers "ungueltig;Produkt;Daten" to every request, until the listener is stopped. </summary>
+    public static HttpListener Starten(string prefix)
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add(prefix);
+        listener.Start();
+        new Thread(() =>
+        {
+            while (listener.IsListening)
+            {
+                try
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string antwort = "ungueltig;" + context.Request.QueryString["produkt"] + ";Seriennummer "
+                        + context.Request.QueryString["seriennummer"] + " ist nicht bekannt.";
+                    using (var writer = new StreamWriter(context.Response.OutputStream))
+                        writer.Write(antwort);
+                }
+                catch (HttpListenerException) { }
+                catch (ObjectDisposedException) { }
+            }
+        }) { IsBackground = true }.Start();
+        return listener;
+    }
+}
