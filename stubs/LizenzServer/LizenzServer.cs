@@ -15,28 +15,26 @@ public static class LizenzServer
         Thread.Sleep(Timeout.Infinite);
     }
 
-    /// <summary> Answers "ungueltig;Produkt;Daten" to every request, until the listener is stopped. </summary>
+    /// <summary> Answers "ungueltig;Produkt;Daten" to every request, until the listener is closed. </summary>
     public static HttpListener Starten(string prefix)
     {
         var listener = new HttpListener();
         listener.Prefixes.Add(prefix);
         listener.Start();
-        new Thread(() =>
-        {
-            while (listener.IsListening)
-            {
-                try
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    string antwort = "ungueltig;" + context.Request.QueryString["produkt"] + ";Seriennummer "
-                        + context.Request.QueryString["seriennummer"] + " ist nicht bekannt.";
-                    using (var writer = new StreamWriter(context.Response.OutputStream))
-                        writer.Write(antwort);
-                }
-                catch (HttpListenerException) { }
-                catch (ObjectDisposedException) { }
-            }
-        }) { IsBackground = true }.Start();
+        listener.BeginGetContext(Antworten, listener);
         return listener;
+    }
+
+    private static void Antworten(IAsyncResult ergebnis)
+    {
+        var listener = (HttpListener)ergebnis.AsyncState;
+        if (!listener.IsListening)
+            return;
+        HttpListenerContext context = listener.EndGetContext(ergebnis);
+        listener.BeginGetContext(Antworten, listener);
+        string antwort = "ungueltig;" + context.Request.QueryString["produkt"] + ";Seriennummer "
+            + context.Request.QueryString["seriennummer"] + " ist nicht bekannt.";
+        using (var writer = new StreamWriter(context.Response.OutputStream))
+            writer.Write(antwort);
     }
 }
