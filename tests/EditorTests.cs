@@ -33,12 +33,12 @@ public class EditorTests : Testbasis
         BlocktextNode ordner = wurzel.node.Single();
         Assert.True(ordner.BlocktextInfo.istOrdner);
         Assert.Equal(2, ordner.node.Count);
-        var texte = ordner.node.Select(n => StaticText(Path.Combine(Daten, "rtfTexte", n.BlocktextInfo.textDatei)));
+        var texte = ordner.node.Select(n => RtfText(Path.Combine(Daten, "rtfTexte", n.BlocktextInfo.textDatei)));
         Assert.Equal(new[] { "Erster", "Zweiter" }, texte);
         Assert.Equal(ordner.node[0].BlocktextInfo.GUID + ".rtf", ordner.node[0].BlocktextInfo.textDatei);
     }
 
-    private static string StaticText(string rtfDatei)
+    private static string RtfText(string rtfDatei)
     {
         using (var rtf = new System.Windows.Forms.RichTextBox())
         {
