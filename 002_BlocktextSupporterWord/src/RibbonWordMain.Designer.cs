@@ -142,7 +142,9 @@ namespace BlocktextSupporterWord
         {
             foreach (BlocktextNode node in nodes)
             {
-                BlocktextInfo info = "btn_" + node.BlocktextInfo.GUID.ToString() == buttonName ? node.BlocktextInfo : BlocktextSuchen(node.node, buttonName);
+                if ("btn_" + node.BlocktextInfo.GUID.ToString() == buttonName)
+                    return node.BlocktextInfo;
+                BlocktextInfo info = BlocktextSuchen(node.node, buttonName);
                 if (info != null)
                     return info;
             }

@@ -10,8 +10,9 @@ public static class LizenzServer
 {
     public static void Main()
     {
-        Starten(ConfigurationManager.AppSettings["LizenzServer"]);
-        Console.WriteLine("Lizenz-Server (Stand-in) hört auf " + ConfigurationManager.AppSettings["LizenzServer"]);
+        string adresse = ConfigurationManager.AppSettings["LizenzServer"];
+        Starten(adresse);
+        Console.WriteLine("Lizenz-Server (Stand-in) hört auf " + adresse);
         Thread.Sleep(Timeout.Infinite);
     }
 
