@@ -45,7 +45,7 @@ namespace BlocktextSupporterWord
                 stream.Close();
             }
 
-            return (T)objResult;
+            return objResult;
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace BlocktextSupporterWord
         { return Encoding.UTF8.GetString(text); }
 
         private static byte[] key = { 1, 2, 3, 4, 5, 6, 7, 8 };
-        private static byte[] key2 = { 8, 7, 6, 5, 4, 3, 2, 1 };
+        private static byte[] iv = { 8, 7, 6, 5, 4, 3, 2, 1 };
         public static string Decrypt(this string text)
         {
             string decrypted;
@@ -142,7 +142,7 @@ namespace BlocktextSupporterWord
                 byte[] data = StringToBytes(text);
                 DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
                 MemoryStream MemStream = new MemoryStream();
-                CryptoStream CryptStream = new CryptoStream(MemStream, DES.CreateDecryptor(key, key2), CryptoStreamMode.Write);
+                CryptoStream CryptStream = new CryptoStream(MemStream, DES.CreateDecryptor(key, iv), CryptoStreamMode.Write);
                 CryptStream.Write(data, 0, data.Length);
                 CryptStream.FlushFinalBlock();
 
@@ -168,7 +168,7 @@ namespace BlocktextSupporterWord
             byte[] data = StringToBytes(text);
             DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
             MemoryStream MemStream = new MemoryStream();
-            CryptoStream CryptStream = new CryptoStream(MemStream, DES.CreateEncryptor(key, key2), CryptoStreamMode.Write);
+            CryptoStream CryptStream = new CryptoStream(MemStream, DES.CreateEncryptor(key, iv), CryptoStreamMode.Write);
             CryptStream.Write(data, 0, data.Length);
             CryptStream.FlushFinalBlock();
 
