@@ -46,7 +46,7 @@ namespace BlocktextSupporter
         {
             XmlSerializer sw = new XmlSerializer(typeof(ConfigurationMainSerialize));
 
-            // A missing file throws here. Configuration.Load checks for the file first and catches
+            // A missing file throws here. ConfigurationMain.Load checks for the file first and catches
             // errors.
             using (StreamReader reader = File.OpenText(file))
             {
